@@ -126,10 +126,10 @@ public class Host
         var player = Find("player");
         if (player != null && player.activeSelf)
         {
+            var position = player.transform.position;
             foreach (var other in objects.Where(o => o != player && o.GetComponent<Collider2D>() != null))
             {
-                var distance = new Vector3(other.transform.position.x - player.transform.position.x, other.transform.position.y - player.transform.position.y, 0);
-                if (!other.activeSelf || Math.Abs(distance.x) >= 1 || Math.Abs(distance.y) >= 1)
+                if (!other.activeSelf || Math.Abs(other.transform.position.x - position.x) >= 1 || Math.Abs(other.transform.position.y - position.y) >= 1)
                 {
                     overlapping.Remove(other);
                     continue;
