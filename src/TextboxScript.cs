@@ -31,10 +31,9 @@ public class TextboxScript : MonoBehaviour
             GetComponent<Renderer>().enabled = false;
             dialouge.text = "";
             nameText.text = "";
-
+            return;
         }
-        // Space advances even when the box is hidden, so pressing it in free play moves textTrack
-        // on.
+        // Space advances only while the box is shown.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             textTrack++;

@@ -117,6 +117,13 @@ public class GameTests
     public void ItemsAreTakenWithEAndTheRagNeedsThePole()
     {
         var host = Room();
+        // Space while the box is hidden shows no line and loads no scene.
+        for (int press = 0; press < 24; press++)
+        {
+            host.Type("Space");
+            Assert.Equal("", Line(host));
+        }
+        Assert.Equal("firstScene", host.scene);
         host.Type("D 35");
         Assert.True(host.Find("rag").activeSelf);
         Assert.False(BoxShown(host));
